@@ -1,0 +1,27 @@
+using System;
+using System.Collections;
+
+namespace Restore
+{
+	public class NumberCaseInsensitiveComparer : CaseInsensitiveComparer
+	{
+		public NumberCaseInsensitiveComparer() {
+		}
+
+		public int Compare(object x, object y) 
+		{
+			// Digit-only strings compare as numbers, so "9" comes before "10". Convert.ToInt32
+			// throws if either exceeds int range.
+			if ((x is string) && IsWholeNumber((string)x) && (y is string) && IsWholeNumber((string)y))
+				return base.Compare(Convert.ToInt32(x), Convert.ToInt32(y));
+			else
+			return base.Compare(x, y);
+		}
+
+		private Boolean IsWholeNumber(string strNumber)
+		{
+			System.Text.RegularExpressions.Regex objNotWholePattern = new System.Text.RegularExpressions.Regex("[^0-9]");
+			return strNumber.Length > 0 && !objNotWholePattern.IsMatch(strNumber);
+		}
+	}
+}
