@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Globalization;
 using System.Configuration;
-using Tanagra.BMU.ResourceClasses;
 using Tanagra.Utility;
 
 namespace Restore

@@ -8,9 +8,7 @@ using Microsoft.Win32;
 
 using Microsoft.Windows.Forms.Navigation;
 using Tanagra.BMU;
-using PBackup;
 using Tanagra.Interop;
-using Tanagra.BMU.Gartelix.Common;
 
 
 namespace Restore
@@ -405,6 +403,7 @@ namespace Restore
 			this.mToolTip.SetToolTip(this.mSearchTextBox, resources.GetString("mSearchTextBox.ToolTip"));
 			this.mSearchTextBox.Visible = ((bool)(resources.GetObject("mSearchTextBox.Visible")));
 			this.mSearchTextBox.WordWrap = ((bool)(resources.GetObject("mSearchTextBox.WordWrap")));
+			this.mSearchTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.mSearchTextBox_KeyPress);
 			// 
 			// mImageList
 			// 

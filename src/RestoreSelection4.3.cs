@@ -13,7 +13,6 @@ namespace Restore {
     using Microsoft.Win32;
     using Microsoft.Windows.Forms.Navigation;
     using Tanagra.BMU;
-    using Tanagra.BMU.BusinessLogic;
     using Tanagra.BMU.Tools;
     using Tanagra.DataClad;
     using Tanagra.DataClad.DataAccess;

@@ -6,21 +6,17 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Threading;
 using System.IO;
-using PipeComm.SharedMemory;
 
 using Microsoft.Win32;
 
 using System.Data;
 using System.Windows.Forms;
 using Microsoft.Windows.Forms.Navigation;
-using Microsoft.Windows.Forms.WebBrowserNavigation;
 using Tanagra.Interop;
 using Tanagra.Utility;
 using Tanagra.BMU;
 using Tanagra.DataClad;
-using Tanagra.DataClad.Integration;
 using Tanagra.DataClad.Providers;
-using Tanagra.DataClad.WindowsSearch;
 using Tanagra.DataClad.DataAccess;
 using Tanagra.BMU.Tools;
 
@@ -35,7 +31,6 @@ namespace Restore
 		//------------------------------------------------------------
 		// members
 		//------------------------------------------------------------
-		private ProcessingRules mRules = MainForm.Rules;
 
 		//------------------------------------------------------------
 		// DoSearch

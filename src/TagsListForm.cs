@@ -9,7 +9,6 @@ using System.Security.Permissions;
 using System.Text;
 using System.Windows.Forms;
 using Tanagra.DataClad.Providers;
-using Tanagra.DataClad.UI;
 using Tanagra.Utility;
 
 namespace Restore
