@@ -45,11 +45,13 @@ namespace Tanagra.DataClad.Providers
 
 		public string[] EnumerateFolders(string path)
 		{
+			Catalog();
 			return Names(mSubFolders, path);
 		}
 
 		public string[] EnumerateFiles(string folder)
 		{
+			Catalog();
 			return Names(mFolderFiles, folder);
 		}
 
@@ -124,9 +126,8 @@ namespace Tanagra.DataClad.Providers
 			File.Copy(Path.Combine(Path.Combine(mStore, "data"), instance.InstanceID.ToString()), destination, true);
 		}
 
-		private string[] Names(Hashtable table, string path)
+		private static string[] Names(Hashtable table, string path)
 		{
-			Catalog();
 			ArrayList names = (ArrayList)table[Key(Split(path))];
 			return names == null ? new string[0] : (string[])names.ToArray(typeof(string));
 		}

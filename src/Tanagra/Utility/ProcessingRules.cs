@@ -6,7 +6,7 @@ namespace Tanagra.Utility
 	/// <summary>
 	/// The backup rules: table ProcessingRule, one row a rule. A rule's paths are kept in Paths,
 	/// separated by ";", all walked with their sub-folders when SubFolders is set; its file types
-	/// in FileTypes as "Name=extension" pairs separated by ";"; its tags in Tags, separated by ";".
+	/// in FileTypes as "Name=extension" pairs separated by ";"; its tags in Tags, separated by ";". Texts missing from a file read as "", flags as true.
 	/// </summary>
 	public class ProcessingRules : DataSet
 	{
@@ -81,31 +81,31 @@ namespace Tanagra.Utility
 
 			public string ID
 			{
-				get { return (string)this["ID"]; }
+				get { return Text("ID"); }
 				set { this["ID"] = value; }
 			}
 
 			public string Description
 			{
-				get { return (string)this["Description"]; }
+				get { return Text("Description"); }
 				set { this["Description"] = value; }
 			}
 
 			public bool Enabled
 			{
-				get { return (bool)this["Enabled"]; }
+				get { return IsNull("Enabled") || (bool)this["Enabled"]; }
 				set { this["Enabled"] = value; }
 			}
 
 			public string ProviderID
 			{
-				get { return (string)this["ProviderID"]; }
+				get { return Text("ProviderID"); }
 				set { this["ProviderID"] = value; }
 			}
 
 			public string Action
 			{
-				get { return (string)this["Action"]; }
+				get { return Text("Action"); }
 				set { this["Action"] = value; }
 			}
 
@@ -115,6 +115,14 @@ namespace Tanagra.Utility
 				set { this["ApplicationID"] = value; }
 			}
 
+			/// <summary>
+			/// A text column; a value missing from the file reads as "".
+			/// </summary>
+			private string Text(string column)
+			{
+				return IsNull(column) ? string.Empty : (string)this[column];
+			}
+
 			public bool IsApplicationIDNull()
 			{
 				return IsNull("ApplicationID");
@@ -122,25 +130,25 @@ namespace Tanagra.Utility
 
 			public string Tags
 			{
-				get { return (string)this["Tags"]; }
+				get { return Text("Tags"); }
 				set { this["Tags"] = value; }
 			}
 
 			public string Paths
 			{
-				get { return (string)this["Paths"]; }
+				get { return Text("Paths"); }
 				set { this["Paths"] = value; }
 			}
 
 			public bool SubFolders
 			{
-				get { return (bool)this["SubFolders"]; }
+				get { return IsNull("SubFolders") || (bool)this["SubFolders"]; }
 				set { this["SubFolders"] = value; }
 			}
 
 			public string FileTypes
 			{
-				get { return (string)this["FileTypes"]; }
+				get { return Text("FileTypes"); }
 				set { this["FileTypes"] = value; }
 			}
 		}
