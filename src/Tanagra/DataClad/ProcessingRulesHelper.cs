@@ -197,13 +197,21 @@ namespace Tanagra.DataClad
 				target.ProcessingRule.ImportRow(row);
 		}
 
+		/// <summary>
+		/// Replaces every virtual folder in the text (case ignored), which may hold several
+		/// paths separated by ";".
+		/// </summary>
 		private static string ResolveVirtualDirs(string path)
 		{
 			for (int i = 0; i < mVirtualDirs.Length; i++)
 			{
+				string real = Environment.GetFolderPath(mRealDirs[i]);
 				int at = path.IndexOf(mVirtualDirs[i], StringComparison.OrdinalIgnoreCase);
-				if (at >= 0)
-					path = path.Substring(0, at) + Environment.GetFolderPath(mRealDirs[i]) + path.Substring(at + mVirtualDirs[i].Length);
+				while (at >= 0)
+				{
+					path = path.Substring(0, at) + real + path.Substring(at + mVirtualDirs[i].Length);
+					at = path.IndexOf(mVirtualDirs[i], at + real.Length, StringComparison.OrdinalIgnoreCase);
+				}
 			}
 			return path;
 		}
