@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Tanagra.Utility
@@ -46,6 +47,23 @@ namespace Tanagra.Utility
 			public bool ItemTextInvisible
 			{
 				get { return mItemTextInvisible; }
+			}
+		}
+
+		/// <summary>
+		/// Mono draws a list view's scroll bars as controls of their own, given a window when
+		/// first shown. The page fills this list from a worker thread, and a window made there
+		/// is never drawn nor scrolled, so they get theirs here, on the list's own thread.
+		/// </summary>
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			foreach (string name in new string[] { "h_scroll", "v_scroll" })
+			{
+				FieldInfo field = typeof(ListView).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+				Control bar = field == null ? null : field.GetValue(this) as Control;
+				if (bar != null && !bar.IsHandleCreated)
+					bar.Handle.ToString();
 			}
 		}
 

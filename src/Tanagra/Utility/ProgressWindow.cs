@@ -19,16 +19,24 @@ namespace Tanagra.Utility
 	}
 
 	/// <summary>
-	/// A progress dialog driven from a worker thread while ShowDialog runs: each call waits
-	/// until the window has its handle, then is carried out on the window's thread. Cancel
-	/// sets IsAborting; End closes the window.
+	/// A progress dialog driven from a worker thread while ShowDialog runs. Cancel sets
+	/// IsAborting; End closes the window.
+	/// The worker also fills the caller's controls directly. Windows carries such calls out on
+	/// the caller's thread; Mono does not, so the two threads take turns: each call of the
+	/// worker waits while the caller's thread carries it out and handles the pending window
+	/// messages, and that thread waits while the worker runs.
 	/// </summary>
-	public class ProgressWindow : Form, IProgressCallback
+	public class ProgressWindow : Form, IProgressCallback, IMessageFilter
 	{
 		private Label mLabel = new Label();
 		private ProgressBar mProgressBar = new ProgressBar();
 		private Button mCancelButton = new Button();
-		private ManualResetEvent mHandleReady = new ManualResetEvent(false);
+		private Thread mWindowThread = Thread.CurrentThread;
+		private AutoResetEvent mParked = new AutoResetEvent(false);
+		private AutoResetEvent mResume = new AutoResetEvent(false);
+		private Delegate mMethod;
+		private object[] mArgs;
+		private bool mEnded = false;
 		private volatile bool mAborting = false;
 
 		private delegate void SetTextInvoker(string text);
@@ -51,6 +59,50 @@ namespace Tanagra.Utility
 			Controls.Add(mLabel);
 			Controls.Add(mProgressBar);
 			Controls.Add(mCancelButton);
+		}
+
+		/// <summary>
+		/// Shows the window centred on the active form and takes turns with the worker until
+		/// End; meanwhile keyboard and mouse input to other windows is dropped. Window messages
+		/// are handled at most every 50 ms, so that redrawing does not slow the worker down.
+		/// </summary>
+		public new DialogResult ShowDialog()
+		{
+			Form owner = Form.ActiveForm;
+			if (owner == null && Application.OpenForms.Count > 0)
+				owner = Application.OpenForms[0];
+			if (owner != null)
+			{
+				StartPosition = FormStartPosition.Manual;
+				Location = new Point(owner.Left + (owner.Width - Width) / 2, owner.Top + (owner.Height - Height) / 2);
+			}
+			Application.AddMessageFilter(this);
+			int handled = Environment.TickCount - 50;
+			while (!mEnded)
+			{
+				mParked.WaitOne();
+				if (!Visible)
+					Show();
+				mMethod.DynamicInvoke(mArgs);
+				if (mEnded || Environment.TickCount - handled >= 50)
+				{
+					Application.DoEvents();
+					handled = Environment.TickCount;
+				}
+				mResume.Set();
+			}
+			Application.RemoveMessageFilter(this);
+			return DialogResult;
+		}
+
+		/// <summary>
+		/// True (dropped) for keyboard and mouse messages to windows other than this one.
+		/// </summary>
+		public bool PreFilterMessage(ref Message m)
+		{
+			bool input = m.Msg >= 0x100 && m.Msg <= 0x109 || m.Msg >= 0x200 && m.Msg <= 0x20E;
+			Control target = Control.FromHandle(m.HWnd);
+			return input && (target == null || target.FindForm() != this);
 		}
 
 		public bool IsAborting
@@ -80,24 +132,38 @@ namespace Tanagra.Utility
 
 		public void End()
 		{
-			Call(new MethodInvoker(Close));
+			Call(new MethodInvoker(DoEnd));
 		}
 
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
-			mHandleReady.Set();
+			// Callers set Text after the constructor; Mono then takes the caption's room from
+			// the client area.
+			ClientSize = new Size(400, 100);
 		}
 
+		/// <summary>
+		/// On the window's thread: carries the call out. On the worker: hands it to ShowDialog
+		/// and waits until it is done.
+		/// </summary>
 		private void Call(Delegate method, params object[] args)
 		{
-			if (InvokeRequired || !mHandleReady.WaitOne(0))
+			if (Thread.CurrentThread == mWindowThread)
 			{
-				mHandleReady.WaitOne();
-				BeginInvoke(method, args);
-			}
-			else
 				method.DynamicInvoke(args);
+				return;
+			}
+			mMethod = method;
+			mArgs = args;
+			mParked.Set();
+			mResume.WaitOne();
+		}
+
+		private void DoEnd()
+		{
+			mEnded = true;
+			Close();
 		}
 
 		private void DoSetText(string text)
