@@ -10,10 +10,10 @@ namespace Restore
 
 		public int Compare(object x, object y) 
 		{
-			// Digit-only strings compare as numbers, so "9" comes before "10". Convert.ToInt32
-			// throws if either exceeds int range.
+			// Digit-only strings compare as numbers, so "9" comes before "10". Convert.ToDecimal
+			// takes up to 28 digits, so names such as "20260108100000" compare too.
 			if ((x is string) && IsWholeNumber((string)x) && (y is string) && IsWholeNumber((string)y))
-				return base.Compare(Convert.ToInt32(x), Convert.ToInt32(y));
+				return base.Compare(Convert.ToDecimal(x), Convert.ToDecimal(y));
 			else
 			return base.Compare(x, y);
 		}
