@@ -461,13 +461,12 @@ namespace Restore
 				return;
 
 			level++;
-			// Deleted children are added to the node itself and then to each existing child.
-			// Because adding to a collection while enumerating it can throw, enumeration happens
-			// before any nodes are added in each AddDeletedFolder call.
+			// Deleted children are added to the node itself; the recursion does the same for each
+			// child, down to mMaxFolderLevels. Because adding to a collection while enumerating it
+			// can throw, enumeration happens before any nodes are added in each AddDeletedFolder call.
 			AddDeletedFolder(currentNode);
 			foreach (TreeNode item in currentNode.Nodes)
 			{
-				AddDeletedFolder(item);
 				AddDeletedFoldersToTreeView(item, level);
 			}
 		}
@@ -522,11 +521,10 @@ namespace Restore
 
 		private void RemoveDeletedFoldersFromTreeView(TreeNode currentNode)
 		{
-			foreach (TreeNode item in currentNode.Nodes)
+			foreach (TreeNode item in new ArrayList(currentNode.Nodes))
 			{
-				// Gray text is what marks a deleted node. This also removes live nodes that are
-				// gray because their rule is disabled. Removing a node while enumerating Nodes can
-				// break the loop.
+				// Gray text (SystemColors.GrayText) is what marks a deleted node. The loop walks a
+				// copy of Nodes, so removing a node does not skip its next sibling.
 				if (item.ForeColor == System.Drawing.SystemColors.GrayText)
 					item.Remove();
 
