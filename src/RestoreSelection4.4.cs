@@ -1041,6 +1041,7 @@ namespace Restore
                     else
                     {
                         treeNode.Checked = false;
+                        CheckChildNodes(treeNode, false);
                         UncheckParentNodes(treeNode);
                     }
 
