@@ -232,7 +232,6 @@ namespace Restore
             // 
             this.mSearchButton.BackColor = System.Drawing.SystemColors.Control;
             this.mSearchButton.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.mSearchButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.mSearchButton.FlatAppearance.BorderSize = 0;
             this.mSearchButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.mSearchButton.Font = new System.Drawing.Font("Tahoma", 9F);
@@ -679,14 +678,18 @@ namespace Restore
         /// <param name="e"></param>
         private void mSearchButton_Click(object sender, EventArgs e)
         {  
-             // Search keeps the dialog open while no tag is checked. Setting DialogResult back to
-             // None cancels the OK that the button assigns.
+             // Search keeps the dialog open while no tag is checked and closes it with OK otherwise;
+             // the button sets no DialogResult, as Mono closes a modal form as soon as one is set.
              if (mTagsListView.CheckedItems.Count == 0)
              {
                  MessageBox.Show(this, resourcesFormStrings.GetString("SelectTagMsg.Text"), resourcesFormStrings.GetString("SelectTagCaption.Text"),
                      MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
                  DialogResult = DialogResult.None;
+             }
+             else
+             {
+                 DialogResult = DialogResult.OK;
              }
         }
 
