@@ -40,6 +40,8 @@ namespace Restore
 			else
 				mDestinationLabel.Text = string.Format(mStrings.GetString("RestoreComplete.Destination"), destination);
 
+			// Mono's list clips the underscore of "C_" at the item height it picks for the font.
+			mResultList.ItemHeight = mResultList.Font.Height + 3;
 			mResultList.Items.Clear();
 			AddResults("RestoreComplete.Errors", (ArrayList)wizardData["restore_errors"]);
 			AddResults("RestoreComplete.Messages", (ArrayList)wizardData["restore_msg"]);

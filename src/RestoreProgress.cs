@@ -38,6 +38,8 @@ namespace Restore
 			mFileList.Name = "mFileList";
 			mFileList.SetBounds(10, 35, 480, 180);
 			mFileList.HorizontalScrollbar = true;
+			// Mono's list clips the underscore of "C_" at the item height it picks for the font.
+			mFileList.ItemHeight = mFileList.Font.Height + 3;
 			mCancelButton.Name = "mCancelButton";
 			mCancelButton.Text = strings.GetString("RestoreProgress.Cancel");
 			mCancelButton.SetBounds(410, 225, 80, 25);
