@@ -634,12 +634,13 @@ namespace Restore {
                         }
                         return;
                     }
-                    // "*<" marks a rule node. Only the entry that equals the rule ID is dropped,
-                    // and the loop returns before the path is added to mRemoveFolders.
+                    // "*<" marks a rule node. Every entry of the rule (its own and those of its
+                    // file types, which end with the split character and the rule ID) is dropped;
+                    // the loop walks a copy, and returns before the path is added to mRemoveFolders.
                     if (path.StartsWith("*<")) {
                         string ruleID = ExtractRuleID(path);
-                        foreach (string mRestoreFilter in mRestoreFolders) {
-                            if (mRestoreFolders.IndexOf(ruleID) > -1)
+                        foreach (string mRestoreFilter in new ArrayList(mRestoreFolders)) {
+                            if (ruleID.Equals(ExtractRuleID(mRestoreFilter)))
                                 mRestoreFolders.Remove(mRestoreFilter);
                             if (mRemoveFolders.IndexOf(ruleID) > -1)
                                 mRemoveFolders.Remove(mRestoreFilter);
@@ -680,9 +681,9 @@ namespace Restore {
                 return;
             for (int i = 0; i < mRestoreFiles.Count; i++) {
                 string restoreFile = mRestoreFiles[i].ToString();
-                // This is a substring match, so a path also matches longer sibling names that
-                // contain it, such as "C:\a" against "C:\ab\x".
-                if (restoreFile.IndexOf(path) > -1) {
+                // The folder is matched with a separator after it, so "C:\a" does not match
+                // files of a sibling such as "C:\ab\x".
+                if (restoreFile.IndexOf(path.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar) > -1) {
                     mRestoreFiles.Remove(restoreFile);
                     // The index is stepped back after removal so that the entry that moved into
                     // this slot is not skipped.
@@ -695,7 +696,7 @@ namespace Restore {
                 return;
             for (int i = 0; i < mRemoveFiles.Count; i++) {
                 string restoreFile = mRemoveFiles[i].ToString();
-                if (restoreFile.IndexOf(path) > -1) {
+                if (restoreFile.IndexOf(path.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar) > -1) {
                     mRemoveFiles.Remove(restoreFile);
                     i--;
                 }
@@ -708,7 +709,7 @@ namespace Restore {
                 return false;
             for (int i = 0; i < mRestoreFiles.Count; i++) {
                 string restoreFile = mRestoreFiles[i].ToString();
-                if (restoreFile.IndexOf(path) > -1) {
+                if (restoreFile.IndexOf(path.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar) > -1) {
                     return true;
                 }
             }

@@ -745,7 +745,7 @@ namespace Restore
 
 				if (bFileList &&
 					node.Parent != null &&
-					node.Parent.Tag.ToString().Equals(mFileListView.Tag.ToString()))
+					node.Parent.Tag.ToString().Equals(((TreeNode)mFileListView.Tag).Tag.ToString()))
 				{
 					CheckFileListViewFolder(node);
 					bFileList = false;

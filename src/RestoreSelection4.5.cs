@@ -174,9 +174,6 @@ namespace Restore
 
 			Cursor.Current = Cursors.Default;
 
-			if(progressCallback!=null)
-				progressCallback.End();
-
 			TreeNode curNode = mJobItemsTreeView.SelectedNode;
 			
 			CheckFileListViewFiles(curNode, mSelectedExtension);
@@ -231,6 +228,11 @@ namespace Restore
 			bIgnoreNodeCheck = false;
 			
 			Cursor.Current = Cursors.Default;
+
+			// The window is ended last, so the tree and list are ticked while the dialog's
+			// thread still waits for this one.
+			if(progressCallback!=null)
+				progressCallback.End();
 		}
 
 		void AddFlatFilesToFileListView(string ext)

@@ -275,6 +275,48 @@ namespace Restore.Tests
 		}
 
 		[Fact]
+		public void UntickingARuleOrAFolderDropsOnlyItsOwnPicks()
+		{
+			using (Scratch s = new Scratch())
+			{
+				Lay(s, "");
+				s.Version(s.Store("s1"), "Docs/1/one.txt", "2026-01-08T10:00:00Z", false, "1");
+				RestoreWizard wizard = Ui.Open("/job:" + P1);
+				RestoreSelection4 page = Ui.Page(wizard);
+				TreeView tree = (TreeView)Ui.Get(page, "mJobItemsTreeView");
+				ListView list = (ListView)Ui.Get(page, "mFileListView");
+
+				Tick(Node(tree, "Pictures"), true);
+				Tick(Node(tree, "Pictures"), false);
+				using (DialogAnswerer answerer = new DialogAnswerer())
+				{
+					Assert.False((bool)Ui.Call(page, "GoNextPage"));
+					Assert.Equal("Nothing selected", string.Join(",", (string[])answerer.Captions.ToArray(typeof(string))));
+				}
+
+				TreeNode one = Node(tree, "My Documents/1");
+				tree.SelectedNode = Node(tree, "My Documents/10");
+				Row(list, "n.txt").Checked = true;
+				tree.SelectedNode = one;
+				Tick(one, true);
+				Row(list, "one.txt").Checked = false;
+				Assert.False(one.Checked);
+				Assert.True(Node(tree, "My Documents/10").Checked);
+
+				tree.SelectedNode = Node(tree, "My Documents");
+				Tick(Node(tree, "My Documents/Work/Reports/2024"), true);
+				Assert.True(Row(list, "Work").Checked);
+
+				Assert.True((bool)Ui.Call(page, "GoNextPage"));
+				ArrayList paths = new ArrayList();
+				foreach (RestoreItem item in (RestoreItem[])((Hashtable)wizard.Frame.Tag)["restore_item_list"])
+					paths.Add(item.Path.Substring(s.Orig("Docs").Length));
+				paths.Sort();
+				Assert.Equal("/10/n.txt,/Work/Reports/2024/Q4/deep.txt,/Work/Reports/2024/r.txt", string.Join(",", (string[])paths.ToArray(typeof(string))));
+			}
+		}
+
+		[Fact]
 		public void DoubleClickOpensAFolderAndCutTextShowsAsATooltip()
 		{
 			using (Scratch s = new Scratch())
