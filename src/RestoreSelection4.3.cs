@@ -517,13 +517,14 @@ namespace Restore {
 
             bool bCancelled = false;
             bool bStarted = false;
-            // If the backup destination cannot be reached, the restore is not started, whichever
-            // button the user clicks. GoNextPage then clears the selection.
-            if (!provider.ReadyToProcess(true)) {
+            // While the backup destination cannot be reached, Retry asks again; on Cancel the
+            // restore is not started and GoNextPage clears the selection.
+            while (!provider.ReadyToProcess(true)) {
                 DialogResult Result = MessageBox.Show(this, string.Format(resources.GetString("UnavailableBackupDestination.Text", ci), "\n"),
                     resources.GetString("UnavailableBackupDestinationWindowTitle.Text", ci),
                     MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning);
-                return false;
+                if (Result != DialogResult.Retry)
+                    return false;
             }
 
             mRestoreCommand = new RestoreCommand(htRestoreItems.Values, provider);

@@ -1137,6 +1137,7 @@ namespace Restore
 	                // the image list grows with each call.
 	                System.Drawing.Icon fileIcon = Tanagra.Interop.ExtractIcon.GetFileIcon(file, Tanagra.Interop.ExtractIcon.IconSize.SMALL, false);
 					mImageList.Images.Add(fileIcon);
+					fileIcon.Dispose();
 
 					if (!mShowDeletedFilesCheckbox.Checked && fi.Deleted)
 						DBG.VERBOSE("Do not show deleted file: " + fi.Name);

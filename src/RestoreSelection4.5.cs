@@ -906,9 +906,8 @@ namespace Restore
         void mFileListView_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             // This records a double click before ItemCheck fires, so ItemCheck can ignore the
-            // check toggle that comes with it.
-            if(e.Button==MouseButtons.Left && e.Clicks>=2)
-                mIsDoubleClick = true;
+            // check toggle that comes with it; any other press clears it.
+            mIsDoubleClick = e.Button==MouseButtons.Left && e.Clicks>=2;
         }
 
 		private void mFileListView_Resize(object sender, EventArgs e)

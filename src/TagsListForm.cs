@@ -430,10 +430,10 @@ namespace Restore
         /// <param name="e"></param>
         private void mTagsListView_ItemChecked(object sender, ItemCheckedEventArgs e)
         {
-            // With no tag checked and nothing previewed there is nothing to undo, so the handler
-            // skips the lookup. This also covers the unchecked items that Select None raises
-            // events for once every count is already zero.
-            if (mTagsListView.CheckedItems.Count == 0 && mCurrentPreviewCount == 0)
+            // With no tag checked, none marked checked and nothing previewed there is nothing to
+            // undo, so the handler skips the lookup. This also covers the unchecked items that
+            // Select None raises events for once every count is already zero.
+            if (mTagsListView.CheckedItems.Count == 0 && mCurrentPreviewCount == 0 && !mTagHt.ContainsValue((int)2))
              {
                  return;
              }
@@ -634,6 +634,7 @@ namespace Restore
                 if (viewer != null)
                 {
                     mThumbnailFlowLayoutPanel.Controls.Remove(viewer);
+                    viewer.Dispose();
                 }
             }
         }

@@ -1,5 +1,5 @@
 // Stand-in for the shell's file icons (Tanagra.Interop.ExtractIcon), which need Windows: every
-// file gets the same placeholder icon.
+// file gets the same placeholder icon, a copy of its own that the caller disposes.
 using System;
 using System.Drawing;
 
@@ -15,7 +15,7 @@ namespace Tanagra.Interop
 
 		public static Icon GetFileIcon(string file, IconSize size, bool linkOverlay)
 		{
-			return SystemIcons.Application;
+			return (Icon)SystemIcons.Application.Clone();
 		}
 	}
 }
