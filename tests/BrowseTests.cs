@@ -100,6 +100,18 @@ namespace Restore.Tests
 		}
 
 		/// <summary>
+		/// The paths that Next handed to the restore, below folder, sorted and joined by ",".
+		/// </summary>
+		private static string Restored(RestoreWizard wizard, string folder)
+		{
+			ArrayList paths = new ArrayList();
+			foreach (RestoreItem item in (RestoreItem[])((Hashtable)wizard.Frame.Tag)["restore_item_list"])
+				paths.Add(item.Path.Substring(folder.Length));
+			paths.Sort();
+			return string.Join(",", (string[])paths.ToArray(typeof(string)));
+		}
+
+		/// <summary>
 		/// Ticks a tree node as a click on its check box does under Mono.
 		/// </summary>
 		private static void Tick(TreeNode node, bool value)
@@ -266,11 +278,7 @@ namespace Restore.Tests
 				tree.SelectedNode = docs;
 				Row(list, "small.txt").Checked = true;
 				Assert.True((bool)Ui.Call(page, "GoNextPage"));
-				ArrayList paths = new ArrayList();
-				foreach (RestoreItem item in (RestoreItem[])((Hashtable)wizard.Frame.Tag)["restore_item_list"])
-					paths.Add(item.Path.Substring(s.Orig("Docs").Length));
-				paths.Sort();
-				Assert.Equal("/small.txt,/Work/Reports/2024/Q4/deep.txt,/Work/Reports/2024/r.txt", string.Join(",", (string[])paths.ToArray(typeof(string))));
+				Assert.Equal("/small.txt,/Work/Reports/2024/Q4/deep.txt,/Work/Reports/2024/r.txt", Restored(wizard, s.Orig("Docs")));
 			}
 		}
 
@@ -308,11 +316,7 @@ namespace Restore.Tests
 				Assert.True(Row(list, "Work").Checked);
 
 				Assert.True((bool)Ui.Call(page, "GoNextPage"));
-				ArrayList paths = new ArrayList();
-				foreach (RestoreItem item in (RestoreItem[])((Hashtable)wizard.Frame.Tag)["restore_item_list"])
-					paths.Add(item.Path.Substring(s.Orig("Docs").Length));
-				paths.Sort();
-				Assert.Equal("/10/n.txt,/Work/Reports/2024/Q4/deep.txt,/Work/Reports/2024/r.txt", string.Join(",", (string[])paths.ToArray(typeof(string))));
+				Assert.Equal("/10/n.txt,/Work/Reports/2024/Q4/deep.txt,/Work/Reports/2024/r.txt", Restored(wizard, s.Orig("Docs")));
 			}
 		}
 
