@@ -117,7 +117,7 @@ namespace Restore
 			{
 				DBG.ERROR(
 					"AddFolderFilesToFileListView() - " +
-					mSelectedNodePath.ToString() +
+					mSelectedNodePath +
 					" - " +
 					e.ToString());
 			}

@@ -126,7 +126,7 @@ namespace Restore {
             resources = new ResourceManager("Restore.FormStrings", Assembly.GetExecutingAssembly());
             // do not continue if nothing has been selected for restore
             if (mRestoreFolders.Count == 0 && mRestoreFiles.Count == 0) {
-                MessageBox.Show((IWin32Window)Parent, resources.GetString("SelectedItemsMessage.Text", ci), resources.GetString("SelectedItemsWindowTitle.Text", ci), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(Parent, resources.GetString("SelectedItemsMessage.Text", ci), resources.GetString("SelectedItemsWindowTitle.Text", ci), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 
                 return false;
             }
@@ -201,7 +201,7 @@ namespace Restore {
                     dirInfo.Attributes |= FileAttributes.Hidden;
                 } catch (Exception ex) {
                     DBG.ERROR("GoNextPage() - " + ex.ToString());
-                    MessageBox.Show((IWin32Window)Parent, string.Format(resources.GetString("FailedToCreateRestoreFolder.Text", ci), oriPath), resources.GetString("FailedToCreateRestoreFolderWindowTitle.Text", ci), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(Parent, string.Format(resources.GetString("FailedToCreateRestoreFolder.Text", ci), oriPath), resources.GetString("FailedToCreateRestoreFolderWindowTitle.Text", ci), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     // show temp dir fail
                     return false;
                 }
@@ -297,7 +297,7 @@ namespace Restore {
                 int selected = 0;
                 Hashtable htWizData = (Hashtable)Frame.Tag;
                 ArgumentsParser cmd = (ArgumentsParser)htWizData["Arguments"];
-                if ((cmd["job"] != null) && cmd["job"].ToString() != string.Empty) {
+                if ((cmd["job"] != null) && cmd["job"] != string.Empty) {
                     foreach (ImageComboItem ici in mJobList.Items) {
                         JobListItem item = (JobListItem)ici.Tag;
                         // The job ID from the command line is compared without regard to case. If
@@ -312,7 +312,7 @@ namespace Restore {
                     // ensure that the controls are enabled if the specified job is found
                     EnableControls(true);
 
-                    DBG.INFO("SetSelectedJob() - cmd[CommandSwitch.Job] = " + cmd["job"].ToString());
+                    DBG.INFO("SetSelectedJob() - cmd[CommandSwitch.Job] = " + cmd["job"]);
                     DBG.INFO("SetSelectedJob() - Initial backup plan selected = " + mJobList.SelectedItem.ToString());
                 }
                 else {

@@ -433,7 +433,7 @@ namespace Restore
             // With no tag checked, none marked checked and nothing previewed there is nothing to
             // undo, so the handler skips the lookup. This also covers the unchecked items that
             // Select None raises events for once every count is already zero.
-            if (mTagsListView.CheckedItems.Count == 0 && mCurrentPreviewCount == 0 && !mTagHt.ContainsValue((int)2))
+            if (mTagsListView.CheckedItems.Count == 0 && mCurrentPreviewCount == 0 && !mTagHt.ContainsValue(2))
              {
                  return;
              }
@@ -448,11 +448,11 @@ namespace Restore
                  // Tag states in mTagHt: 0 means never touched, 1 means unchecked, 2 means
                  // checked. Keys are lower-cased and trimmed here, while the load step stores them
                  // as the rule returns them, so a mixed-case tag can sit under two keys.
-                 mTagHt[itemChecked.Text.ToLower().Trim()] = (int)2;
+                 mTagHt[itemChecked.Text.ToLower().Trim()] = 2;
              }
              else
              {
-                 mTagHt[itemChecked.Text.ToLower().Trim()] = (int)1;
+                 mTagHt[itemChecked.Text.ToLower().Trim()] = 1;
              }
  
              // Get all unique files associated with current tag
@@ -503,7 +503,7 @@ namespace Restore
                              {
                                  mMatchedFiles.Add(taggedFile);
                              }
-                             mThumbnailHT[taggedFile] = (int)1;
+                             mThumbnailHT[taggedFile] = 1;
                              AddImage(taggedFile);
                          }
                          else
@@ -511,7 +511,7 @@ namespace Restore
                              // A file first seen while unchecking is stored with count 0. It stays
                              // out of the preview, but the next check of any of its tags goes
                              // through the counted branch.
-                             mThumbnailHT[taggedFile] = (int)0;
+                             mThumbnailHT[taggedFile] = 0;
                          }
                      }
                  }
@@ -539,7 +539,7 @@ namespace Restore
              }
  
               // See if "no matches found" should be displayed
-             if (mTagHt.ContainsValue((int)2))
+             if (mTagHt.ContainsValue(2))
              {
                  if (mCurrentPreviewCount == 0)
                  {
@@ -653,7 +653,7 @@ namespace Restore
                     {
                         if (!mTagHt.Contains(tag))
                         {
-                            mTagHt.Add(tag, (int)0);
+                            mTagHt.Add(tag, 0);
                         }
                     }
                 }
