@@ -28,14 +28,14 @@ namespace Restore
 			// enumeration throws, because the catch does not rethrow.
 			bIgnoreFileListCheck = true;
 
-			TreeNode msgNode = (TreeNode)mFileListView.Tag;
-			bool bChecked = UserSelectedFolder(msgNode);
+			TreeNode treeNode = (TreeNode)mFileListView.Tag;
+			bool bChecked = UserSelectedFolder(treeNode);
 
 			try
 			{
-				string[] mStringPathes = mProvider.EnumerateFolders(mSelectedNodePath);
+				string[] folders = mProvider.EnumerateFolders(mSelectedNodePath);
 
-				foreach (string el in mStringPathes)
+				foreach (string el in folders)
 				{
 					string dirName = el;
 
@@ -85,7 +85,7 @@ namespace Restore
 			{
 				DBG.ERROR(
 					"AddFoldersToFileListView() - " +
-					msgNode.Tag.ToString() +
+					treeNode.Tag.ToString() +
 					" - " +
 					e.ToString());
 			}
@@ -108,9 +108,9 @@ namespace Restore
 
 			try
 			{
-				string[] mStringPathes = mProvider.EnumerateFiles(mSelectedNodePath);
+				string[] files = mProvider.EnumerateFiles(mSelectedNodePath);
 
-				foreach (string el in mStringPathes)
+				foreach (string el in files)
 					BuildListViewItems(mSelectedNodePath, el);
 			}
 			catch (Exception e)
@@ -274,12 +274,12 @@ namespace Restore
 
             try
             {
-                string[] mStringPathes = mProvider.EnumerateFileExtension(ext);
+                string[] files = mProvider.EnumerateFileExtension(ext);
 
-                mFileCount += mStringPathes.Length;
+                mFileCount += files.Length;
                 progressCallback.SetRange(mProgressCount, mFileCount);
 
-                foreach (string el in mStringPathes)
+                foreach (string el in files)
                 {
                     if(progressCallback!=null)
                         progressCallback.SetText(string.Format(resources.GetString("progressCallBackMessage2.Text", ci), mProgressCount++, mFileCount));
@@ -460,7 +460,6 @@ namespace Restore
 					Guid guid = new Guid(providerID);
 
 					RestoreWizard w = (RestoreWizard)this.Frame.Parent;
-					IEngineController ctrl = w.EngineController;
 
 					w.EngineController.ConfigMessageSink(guid);
 
@@ -831,7 +830,6 @@ namespace Restore
 					// If node was "Keyword" style, change node checking if matched by item check
 					if (cnode.Tag.ToString().StartsWith("*") == true)
 					{
-						TreeNode node;
 						// The extension includes the dot, for example ".doc". A name with no dot
 						// would make Substring throw.
 						string ext = item.Text.Substring(item.Text.LastIndexOf("."));
@@ -860,8 +858,7 @@ namespace Restore
 								{
 									if (el.Text.ToUpper().IndexOf(ext.ToUpper()) > -1)
 									{
-										node = el;
-										node.Checked = false;
+										el.Checked = false;
 										break;
 									}
 								}
@@ -873,8 +870,7 @@ namespace Restore
 							{
 								if (el.Text.ToUpper().IndexOf(ext.ToUpper()) > -1)
 								{
-									node = el;
-									node.Checked = true;
+									el.Checked = true;
 									break;
 								}
 							}

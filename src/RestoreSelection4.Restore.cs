@@ -640,11 +640,11 @@ namespace Restore {
                     // the loop walks a copy, and returns before the path is added to mRemoveFolders.
                     if (path.StartsWith("*<")) {
                         string ruleID = ExtractRuleID(path);
-                        foreach (string mRestoreFilter in new ArrayList(mRestoreFolders)) {
-                            if (ruleID.Equals(ExtractRuleID(mRestoreFilter)))
-                                mRestoreFolders.Remove(mRestoreFilter);
+                        foreach (string restoreFolder in new ArrayList(mRestoreFolders)) {
+                            if (ruleID.Equals(ExtractRuleID(restoreFolder)))
+                                mRestoreFolders.Remove(restoreFolder);
                             if (mRemoveFolders.IndexOf(ruleID) > -1)
-                                mRemoveFolders.Remove(mRestoreFilter);
+                                mRemoveFolders.Remove(restoreFolder);
                         }
                         return;
                     }

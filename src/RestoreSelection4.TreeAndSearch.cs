@@ -641,7 +641,7 @@ namespace Restore
 		//------------------------------------------------------------
 		private bool IsBackupMyComputerChecked(string instanceId)
 		{
-			bool b = false;
+			bool bChecked = false;
 
 			if (mRules != null && instanceId!=null)
 			{
@@ -651,13 +651,13 @@ namespace Restore
 					row = (ProcessingRules.ProcessingRuleRow)dr;
 					if (string.Compare(row.ID, ProcessingRulesHelper.MY_COMPUTER_DEFAULT_RULE_ID, true) == 0)
 					{
-						b = row.Enabled;
+						bChecked = row.Enabled;
 						break;
 					}
 				}
 			}
 
-			return b;
+			return bChecked;
 		}
 		//------------------------------------------------------------
 		// UserSelectedFolder(TreeNode)
