@@ -1007,8 +1007,8 @@ namespace Restore
 		
 		private void mSearchTextBox_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			// 13 is Enter. The key is marked handled so the text box does not beep.
-			if (e.KeyChar == 13)
+			// The key is marked handled so the text box does not beep.
+			if (e.KeyChar == (char)Keys.Enter)
 			{
 				DoSearch();
 				e.Handled = true;
