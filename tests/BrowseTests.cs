@@ -11,7 +11,7 @@ using Xunit;
 namespace Restore.Tests
 {
 	/// <summary>
-	/// Issue 3: browsing a plan in the tree and the file list, and ticking what to restore.
+	/// Browsing a plan in the tree and the file list, and ticking what to restore.
 	/// </summary>
 	public class BrowseTests
 	{

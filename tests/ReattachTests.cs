@@ -8,7 +8,7 @@ using Xunit;
 namespace Restore.Tests
 {
 	/// <summary>
-	/// Issue 6: the last entry of the plans list reattaches an existing backup set as a new plan.
+	/// The last entry of the plans list reattaches an existing backup set as a new plan.
 	/// </summary>
 	public class ReattachTests
 	{

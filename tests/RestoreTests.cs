@@ -12,7 +12,7 @@ using Xunit;
 namespace Restore.Tests
 {
 	/// <summary>
-	/// Issue 5: Next restores the ticked files to the chosen destination through RestoreProgress
+	/// Next restores the ticked files to the chosen destination through RestoreProgress
 	/// and shows RestoreComplete, whose button then finishes.
 	/// </summary>
 	public class RestoreTests

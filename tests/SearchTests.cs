@@ -9,7 +9,7 @@ using Xunit;
 namespace Restore.Tests
 {
 	/// <summary>
-	/// Issue 4: the search box of the selection page finds files of the plan by name.
+	/// The search box of the selection page finds files of the plan by name.
 	/// </summary>
 	public class SearchTests
 	{

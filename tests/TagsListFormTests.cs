@@ -13,7 +13,7 @@ using Xunit;
 namespace Restore.Tests
 {
 	/// <summary>
-	/// Issue 7: the search-by-tag dialog, opened as a caller opens it (examples/TagSearch): the
+	/// The search-by-tag dialog, opened as a caller opens it (examples/TagSearch): the
 	/// plan's provider from the engine, the plan's rule rows from BackupRules.xml.
 	/// </summary>
 	public class TagsListFormTests

@@ -6,7 +6,7 @@ using Xunit;
 namespace Restore.Tests
 {
 	/// <summary>
-	/// Issue 2: the wizard opens on the selection page with the plans of the engine.
+	/// The wizard opens on the selection page with the plans of the engine.
 	/// </summary>
 	public class WizardTests
 	{
