@@ -23,7 +23,7 @@ namespace Restore
         #region Private Variables
 
 		private Tanagra.Utility.ListViewNF mTagsListView;
-		private System.Windows.Forms.ColumnHeader columnHeader1;
+		private System.Windows.Forms.ColumnHeader mTagColumn;
 		private System.Windows.Forms.Label mSelectTagsLabel;
 		private System.Windows.Forms.FlowLayoutPanel mThumbnailFlowLayoutPanel;
 		private System.Windows.Forms.GroupBox mThumbnailGroupBox;
@@ -132,7 +132,7 @@ namespace Restore
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TagsListForm));
             this.mTagsListView = new Tanagra.Utility.ListViewNF();
-            this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
+            this.mTagColumn = new System.Windows.Forms.ColumnHeader();
             this.mImageList = new System.Windows.Forms.ImageList(this.components);
             this.mSelectTagsLabel = new System.Windows.Forms.Label();
             this.mThumbnailFlowLayoutPanel = new System.Windows.Forms.FlowLayoutPanel();
@@ -153,7 +153,7 @@ namespace Restore
             // 
             this.mTagsListView.CheckBoxes = true;
             this.mTagsListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.columnHeader1});
+            this.mTagColumn});
             this.mTagsListView.Cursor = System.Windows.Forms.Cursors.Default;
             this.mTagsListView.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.mTagsListView.FullRowSelect = true;
@@ -170,9 +170,9 @@ namespace Restore
             this.mTagsListView.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.mTagsListView_ItemChecked);
             this.mTagsListView.SelectedIndexChanged += new System.EventHandler(this.mTagsListView_SelectedIndexChanged);
             // 
-            // columnHeader1
+            // mTagColumn
             // 
-            this.columnHeader1.Width = 198;
+            this.mTagColumn.Width = 198;
             // 
             // mImageList
             // 
